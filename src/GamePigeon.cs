@@ -232,6 +232,7 @@ public class GamePigeon : MonoBehaviour
 		winWindow.SetActive (false);
 		failWindow.SetActive (false);
 		failNoBomsWindow.SetActive (false);
+		gameGui.SetActive (true);
 	}
 
 	public void OnPressNextLevel ()

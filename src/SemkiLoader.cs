@@ -10,7 +10,7 @@ public class SemkiLoader : MonoBehaviour {
 	{
 		for (int i =0; i<semkiAmount;i++)
 		{
-
+			Instantiate (semkaPrefab, transform.position + new Vector3 (Random.Range (-radOfSemkas.x, radOfSemkas.x), Random.Range (-radOfSemkas.y, radOfSemkas.y), Random.Range (-radOfSemkas.z, radOfSemkas.z)), Quaternion.identity);
 		} 
 	}
 	

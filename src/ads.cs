@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using GoogleMobileAds.Api;
 public class ads : MonoBehaviour {
     public string adUnitId;
     public string adInterstitialId;
@@ -15,6 +16,8 @@ public class ads : MonoBehaviour {
 
     private const float DEFAULT_DPI = 160;
     private bool firstInstance = false;
+    private BannerView bannerView;
+    private InterstitialAd interstitial;
 
 
 	public bool FirstInstance
@@ -63,16 +66,23 @@ public class ads : MonoBehaviour {
 
     public void RequestBanner()
     {
-       
+        bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+        bannerView.OnAdLoaded += HandleAdLoaded;
+        bannerView.LoadAd(new AdRequest.Builder().Build());
     }
     public void RequestInterstitial()
     {
-       
+        interstitial = new InterstitialAd(adInterstitialId);
+        interstitial.LoadAd(new AdRequest.Builder().Build());
     }
 
     public void showInterstitial()
     {
-        
+        if (interstitial != null && interstitial.IsLoaded())
+        {
+            interstitial.Show();
+            RequestInterstitial();
+        }
     }
 
     public bool showInterstitial(GameObject obj)
@@ -139,6 +149,8 @@ public class ads : MonoBehaviour {
 
         if (GUI.Button(positionButton, contentButton, btnRemoveAds))
         {
+            // The paid build's identifier ends in "Pro".
+            Application.OpenURL("market://details?id=" + Application.identifier + "Pro");
         }
 
     }

@@ -32,7 +32,7 @@ public class downloadMarker : MonoBehaviour {
 
     /// <summary>
     /// On Android the PDF is read out of streaming assets and copied to a folder from a Java helper
-    /// when one can be created, else to persistent data; elsewhere it goes to a fixed folder.
+    /// when one can be created, else to persistent data; elsewhere it goes to the user's own Downloads folder.
     /// </summary>
     private IEnumerator downloadPDF()
     {
@@ -48,7 +48,7 @@ public class downloadMarker : MonoBehaviour {
 	} else {
         	//Combine on the path so we get final file
        		path = "file://"+Application.streamingAssetsPath + "/" + "marker.pdf";
-        	savePath = "C:/Users/devuser/Downloads";
+        	savePath = System.Environment.GetFolderPath (System.Environment.SpecialFolder.UserProfile) + "/Downloads";
 	}
         //Get the WWW
         WWW www = new WWW(path);

@@ -14,7 +14,7 @@ public class snapshot : MonoBehaviour
         DontDestroyOnLoad(this.gameObject);
     }
 
-    void Updfate()
+    void Update()
     {
         frame++;
         if(frame%50 == 0)
