@@ -508,7 +508,8 @@ namespace UnityEngine
 			op = null;
 		}
 
-		public static void Frame ()
+		// input, where given, runs after the Start calls, as the player's typed command.
+		public static void Frame (Action input = null)
 		{
 			frame++;
 			Time.deltaTime = step * Time.timeScale;
@@ -520,6 +521,8 @@ namespace UnityEngine
 					Send (b, "Start");
 				}
 			});
+			if (input != null)
+				input ();
 			if (Time.timeScale > 0)
 			{
 				Each (b => Send (b, "FixedUpdate"));
