@@ -191,7 +191,8 @@ public static class Scenes
 		MenuButton menuButton = Add<MenuButton> ("Menu");
 		menuButton.loadingPanel = Obj ("LoadingPanel", null, false);
 		menuButton.gameObject.AddComponent<Button> ().onClick.AddListener (menuButton.OnMenu);
-		MainCamera ().AddComponent<TwirlEffect> ();
-		GameObject.Find ("Camera").AddComponent<VortexEffect> ();
+		GameObject camera = MainCamera ();
+		camera.AddComponent<TwirlEffect> ();
+		camera.AddComponent<VortexEffect> ();
 	}
 }

@@ -48,7 +48,7 @@ public class downloadMarker : MonoBehaviour {
 	} else {
         	//Combine on the path so we get final file
        		path = "file://"+Application.streamingAssetsPath + "/" + "marker.pdf";
-        	savePath = System.Environment.GetFolderPath (System.Environment.SpecialFolder.UserProfile) + "/Downloads";
+        	savePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile) + "/Downloads";
 	}
         //Get the WWW
         WWW www = new WWW(path);
