@@ -76,8 +76,8 @@ public class PigeonCharacterScript2 : MonoBehaviour {
     {
         pigeonAnimator.SetFloat("Forward", v);
         pigeonAnimator.SetFloat("Turn", h);
-		// Called on every physics step while v stays above 0.8.
-		if (v > 0.8f) {
+		// Called on every physics step while v stays above 0.8; soars only from the ground, once per takeoff.
+		if (v > 0.8f && !isFlying && !ignoreCollisions) {
 			Soar ();
 		}
 

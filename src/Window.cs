@@ -36,15 +36,16 @@ public class Window : MonoBehaviour
 	{
 
 		currentWindow = newCurrentWindow;
-		windowGo.SetActive ( !(currentWindow == typeOfWindow));
+		windowGo.SetActive (currentWindow == typeOfWindow);
 		Time.timeScale = 0;
 		gui.SetActive (false);
 	}
 
 	public void HideWindow()
 	{
-		// Resets the shared current window to None and unfreezes time.
+		// Resets the shared current window to None, hides this window and unfreezes time.
 		currentWindow = WindowType.None;
+		windowGo.SetActive (false);
 		Time.timeScale = 1;
 		gui.SetActive (true);
 	}

@@ -178,8 +178,10 @@ public class JobTests
 		Assert.Equal (new[] { "Landing", "Eat", "Hop" }, pigeon.pigeonAnimator.triggers);
 		Assert.Equal (0.5f, pigeon.pigeonAnimator.floats["Forward"]);
 		Assert.Equal (0.25f, pigeon.pigeonAnimator.floats["Turn"]);
-		Drive.Play ("axis Vertical 0.9");
-		Assert.Equal ("Soar", pigeon.pigeonAnimator.triggers.Last ());
+		Drive.Play ("axis Vertical 0.9", "wait 3.1");
+		Assert.Equal (new[] { "Landing", "Eat", "Hop", "Soar" }, pigeon.pigeonAnimator.triggers);
+		Drive.Play ("hit Pigeon Ground");
+		Assert.Equal ("Landing", pigeon.pigeonAnimator.triggers[4]);
 		Drive.Level (1);
 		pigeon = Drive.Get<PigeonCharacterScript2> ("Pigeon");
 		Drive.Play ("key Space", "wait 0.9");
@@ -363,7 +365,11 @@ public class JobTests
 		Assert.Equal (global::Window.WindowType.Win, global::Window.currentWindow);
 		Assert.Equal (0, Time.timeScale);
 		Assert.False (window.gui.activeSelf);
+		Assert.False (window.windowGo.activeSelf);
+		window.ShowWindow (global::Window.WindowType.Pause);
+		Assert.True (window.windowGo.activeSelf);
 		window.HideWindow ();
+		Assert.False (window.windowGo.activeSelf);
 		Assert.Equal (global::Window.WindowType.None, global::Window.currentWindow);
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (window.gui.activeSelf);
