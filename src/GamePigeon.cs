@@ -106,7 +106,7 @@ public class GamePigeon : MonoBehaviour
 		}
 
 		
-		UpadateBombAmount ();
+		UpdateBombAmount ();
 
 
 	}
@@ -163,7 +163,7 @@ public class GamePigeon : MonoBehaviour
 	}
 
 
-	void UpadateBombAmount()
+	void UpdateBombAmount()
 	{
 		// Zero counts leave their part empty, e.g. 2 cars and 0 bombs shows only the timer and "2
 		// cars".
