@@ -136,12 +136,12 @@ public class ads : MonoBehaviour {
 		float width = DpToPixel(320);
 		float height = DpToPixel(50);
         float imgWidth = btnRemoveAdsOn.width;
-        float imgHieth = btnRemoveAdsOff.height;
+        float imgHeight = btnRemoveAdsOff.height;
         float scale = width / imgWidth;
 
         // Scaled to 320 dp wide and set above a 50 dp bottom strip, e.g. at scale 1 a 640x100
         // image becomes 320x50 at y = Screen.height - 100.
-        Rect positionButton = new Rect(0, Screen.height - imgHieth*scale - height, imgWidth * scale, imgHieth*scale);
+        Rect positionButton = new Rect(0, Screen.height - imgHeight*scale - height, imgWidth * scale, imgHeight*scale);
 		
         GUIStyle btnRemoveAds = new GUIStyle();
         btnRemoveAds.normal.background = btnRemoveAdsOff;
