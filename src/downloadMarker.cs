@@ -57,12 +57,12 @@ public class downloadMarker : MonoBehaviour {
         //see if there are any erros in www object
         error = www.error;
         //Get the bytes out of the File
-        byte[] Bytes  = www.bytes;
-        result = "Done, bytes downloaded, File size : " + Bytes.Length;
+        byte[] bytes  = www.bytes;
+        result = "Done, bytes downloaded, File size : " + bytes.Length;
         // A write failure is caught and kept in error, but the file is still opened afterwards.
         try {
             //Write the file to the save folder
-            System.IO.File.WriteAllBytes(savePath +"/marker.pdf", Bytes);
+            System.IO.File.WriteAllBytes(savePath +"/marker.pdf", bytes);
             error = "No Errors so far";
         }
         catch(System.Exception e)
