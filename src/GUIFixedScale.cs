@@ -79,8 +79,8 @@ public class GUIFixedScale : MonoBehaviour {
 		// under the restart button.
 		Rect tailRect = new Rect (scrW - w2 / 2, headRect.yMax, w2, h2);
 		GUI.DrawTexture (tailRect, imgTail);
-		float w3 = (float)btnRestartOn.width * scale;
-		float h3 = (float)btnRestartOn.height * scale;
+		float w3 = btnRestartOn.width * scale;
+		float h3 = btnRestartOn.height * scale;
 		Rect btnRestartRect = new Rect (scrW - w3 / 2, headRect.yMax, w3, h3);
 		GUIStyle style = new GUIStyle ();
 		style.normal.background = btnRestartOff;
@@ -91,8 +91,8 @@ public class GUIFixedScale : MonoBehaviour {
 			this.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 		}
 
-		float w4 = (float)btnExitOn.width * scale;
-		float h4 = (float)btnExitOn.height * scale;
+		float w4 = btnExitOn.width * scale;
+		float h4 = btnExitOn.height * scale;
 		Rect btnExitRect = new Rect (scrW - w4 / 2, btnRestartRect.yMax, w4, h4);
 		GUIStyle exit_style = new GUIStyle ();
 		exit_style.normal.background = btnExitOff;
